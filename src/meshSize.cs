@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class meshSize : MonoBehaviour {
+
+	void Start () {	
+		
+
+	}
+	
+	void Update () {
+
+	}
+}
