@@ -1,10 +1,11 @@
 using UnityEngine;
+using BuildingDestroy;
 
 public class BallJump : MonoBehaviour
 {
     private int counter = 0;
     public Rigidbody ballRigidbody;
-    string bounce = GPGSIds.achievement_bounce;
+    string bounce = GPGSIds.achievement_bounce_the_ball;
     string bounce1000 = GPGSIds.achievement_bounce_1000;
 
     // Start is called before the first frame update

@@ -36,8 +36,8 @@ public class MenuScript : MonoBehaviour
     void OnMouseDown()
     {
         GetComponent<GUITexture>().color = Color.red;
-        // Level1 reads 0 until it is cleared, so new players skip the selector.
-        if (PlayerPrefs.GetInt("Level1") == 0)
+        // Level2 reads 0 until Level1 is cleared, so new players skip the selector.
+        if (PlayerPrefs.GetInt("Level2") == 0)
         {
             // The banner is a native view outside the scene, so it is destroyed before every scene
             // change.

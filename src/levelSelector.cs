@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Loads the level named by this object, but only when the previous level has been marked as
-/// cleared.
+/// Loads the level named by this object, but only when its own key marks it open (the previous
+/// level has been cleared).
 /// </summary>
 public class levelSelector : MonoBehaviour {
 
@@ -45,9 +45,9 @@ public class levelSelector : MonoBehaviour {
 
 		string previousLevel = "Level" + previousLevelNumber;
 
-		// The PlayerPrefs key "LevelN" holds 1 once that level is cleared, and GetInt returns 0
-		// for keys never set.
-		string status = PlayerPrefs.GetInt (previousLevel).ToString ();
+		// The PlayerPrefs key "LevelN" holds 1 once level N-1 is cleared, opening level N, and
+		// GetInt returns 0 for keys never set.
+		string status = PlayerPrefs.GetInt (gameObject.name).ToString ();
 
 		
 

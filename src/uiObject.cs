@@ -30,9 +30,9 @@ public class uiObject : MonoBehaviour
 
     public void play()
     {
-        // A Level1 flag of 0, including a missing key, sends the player straight to Level1;
-        // otherwise to level selection.
-        if (PlayerPrefs.GetInt("Level1") == 0)
+        // A Level2 flag of 0, including a missing key, means Level1 is not cleared yet and sends the
+        // player straight to Level1; otherwise to level selection.
+        if (PlayerPrefs.GetInt("Level2") == 0)
         {
             bannerView.Destroy();
             Application.LoadLevel("Level1");
