@@ -14,11 +14,15 @@ public static partial class Scenes
             case "Menu1final3": Menu1final3(); break;
             case "Menu1final2": Menu1final2(); break;
             case "SelectLevel": SelectLevel(); break;
+            default:
+                if (scene.StartsWith("Level")) Level(int.Parse(scene.Substring(5)));
+                break;
         }
     }
 
     public static void RegisterPrefabs()
     {
+        Host.Prefab("ball", Ball);
     }
 
     static GameObject Obj(string name, Transform parent = null, string tag = null, params Type[] components)

@@ -22,10 +22,7 @@ public class completedLevels : MonoBehaviour {
 	public static int level18 = 0;
 	public static int level19 = 0;
 	public static int level20 = 0;
-	/// <summary>
-	/// Holds 20 entries, while the game has 25 levels.
-	/// </summary>
-	public static int[] levels = new int[20];
+	public static int[] levels = new int[25];
 
 	void Start () {
 	
