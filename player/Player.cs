@@ -26,13 +26,20 @@ public static class Player
         Host.LoadScene(Host.BuildOrder[0]);
     }
 
+    // NAME, or NAME#K for the K-th active object of that name, in the order they were made.
+    static GameObject Named(string name)
+    {
+        var m = Regex.Match(name, "^(.*)#(\\d+)$");
+        return m.Success ? Host.Objects.Where(g => g.name == m.Groups[1].Value).ElementAtOrDefault(int.Parse(m.Groups[2].Value) - 1) : GameObject.Find(name);
+    }
+
     static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
     public static void Run(string line)
     {
         var a = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToArray();
         if (a.Length == 0) return;
-        GameObject go = a.Length > 1 ? GameObject.Find(a[1]) : null;
+        GameObject go = a.Length > 1 ? Named(a[1]) : null;
         switch (a[0])
         {
             case "frames":
@@ -64,7 +71,7 @@ public static class Player
             case "send": go.SendMessage(a[2], a.Length > 3 ? a[3] : null); break;
             case "over": Host.Pointed = go; break;
             case "hit":
-                var other = GameObject.Find(a[2]);
+                var other = Named(a[2]);
                 if (other) Host.Collide(go, other); else Console.WriteLine("no active object " + a[2]);
                 break;
             case "pos": go.transform.position = new Vector3(F(a[2]), F(a[3]), F(a[4])); break;

@@ -14,6 +14,7 @@ public static partial class Scenes
             case "Menu1final3": Menu1final3(); break;
             case "Menu1final2": Menu1final2(); break;
             case "SelectLevel": SelectLevel(); break;
+            case "Build Scene": BuildScene(); break;
             default:
                 if (scene.StartsWith("Level")) Level(int.Parse(scene.Substring(5)));
                 break;
@@ -23,6 +24,7 @@ public static partial class Scenes
     public static void RegisterPrefabs()
     {
         Host.Prefab("ball", Ball);
+        BuildPrefabs();
     }
 
     static GameObject Obj(string name, Transform parent = null, string tag = null, params Type[] components)

@@ -77,7 +77,10 @@ public class bomb : MonoBehaviour {
 		
 		speed = minimumSpeed;
 
-		ReaminingBombCounter.remainingBalls = 5;
+		// Build Scene keeps the unlimited number that Awake gave it.
+		if (Application.loadedLevelName != "Build Scene") {
+			ReaminingBombCounter.remainingBalls = 5;
+		}
 		
 		if (Application.loadedLevelName == "Level1") {
 			Time.timeScale = 1.5f;

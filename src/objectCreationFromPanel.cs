@@ -45,19 +45,19 @@ public class objectCreationFromPanel : MonoBehaviour {
 	}
 
 	public void createTriangleLong () {
-
+		objectCreate ("TriangleLong");
 	}
 
 	public void createRectangle () {
-
+		objectCreate ("Rectangle");
 	}
 
 	public void createCylinder () {
-
+		objectCreate ("Cylinder");
 	}
 
 	public void createCylinderLong () {
-
+		objectCreate ("CylinderLong");
 	}
 
 

@@ -15,7 +15,7 @@ public class uploadBuilding : MonoBehaviour {
 	
 	IEnumerator UploadFileCo (string uploadURL, string buildingName) {
 		
-		WWW localFile = new WWW (Application.persistentDataPath +"/" + buildingName + ".bin");
+		WWW localFile = new WWW ("file:///" + Application.persistentDataPath +"/" + buildingName + ".bin");
 		yield return localFile;
 		
 		WWWForm postForm = new WWWForm ();

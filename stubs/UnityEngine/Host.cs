@@ -39,8 +39,8 @@ namespace UnityEngine
         static List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
         static string pendingScene;
         static int frameCount;
-        static string lastError;
-        static Dictionary<string, Action<GameObject>> prefabBuilders = new Dictionary<string, Action<GameObject>>();
+        static HashSet<string> errors = new HashSet<string>();
+        static Dictionary<string, (Action<GameObject> build, Type[] types)> prefabBuilders = new Dictionary<string, (Action<GameObject>, Type[])>();
         static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
         static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -54,14 +54,15 @@ namespace UnityEngine
             Console.WriteLine(line);
         }
 
-        public static void Prefab(string name, Action<GameObject> build) => prefabBuilders[name] = build;
+        public static void Prefab(string name, Action<GameObject> build, params Type[] rootComponents) =>
+            prefabBuilders[name] = (build, rootComponents);
 
         internal static GameObject LoadPrefab(string name)
         {
             if (prefabs.TryGetValue(name, out var p)) return p;
-            if (!prefabBuilders.TryGetValue(name, out var build)) return null;
+            if (!prefabBuilders.TryGetValue(name, out var builder)) return null;
             detached = true;
-            try { p = new GameObject(name); build(p); }
+            try { p = new GameObject(name, builder.types); builder.build(p); }
             finally { detached = false; }
             return prefabs[name] = p;
         }
@@ -76,7 +77,7 @@ namespace UnityEngine
             objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear(); pendingAwake.Clear();
             prefabs.Clear(); Keys.Clear(); Touches.Clear(); Axes.Clear(); GuiTexts.Clear(); Log.Clear();
             pendingScene = null; QuitRequested = false; Pointed = null; Tap = null; MouseDown = false;
-            MousePosition = Vector3.zero; Acceleration = Vector3.zero; loading = 0; lastError = null;
+            MousePosition = Vector3.zero; Acceleration = Vector3.zero; loading = 0; errors.Clear();
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0; Screen.width = 1280; Screen.height = 720;
             AudioListener.volume = 1; Shader.Clear(); Resources.Clear();
             Social.Active = new SocialPlatforms.Local();
@@ -91,6 +92,7 @@ namespace UnityEngine
             objects.RemoveAll(g => !g);
             SceneName = name;
             GuiTexts = new List<string>();
+            errors.Clear();
             loading++;
             try { SceneBuilder(name); }
             finally { loading--; }
@@ -166,8 +168,8 @@ namespace UnityEngine
         internal static void Error(Exception ex)
         {
             string text = ex.GetType().Name + ": " + ex.Message;
-            if (text != lastError) Print(text);
-            lastError = text;
+            // Printed once a scene, as a collapsed console shows it.
+            if (errors.Add(text)) Print(text);
         }
 
         internal static void Added(MonoBehaviour mb)
