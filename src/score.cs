@@ -75,6 +75,12 @@ public class score : MonoBehaviour
     void Update()
     {
         scoreText.text = "Score: " + pointsystem.point.ToString();
+        // Each won or lost level counts once; every tenth level end re-arms the interstitial.
+        if ((bolumTamamenBitti || bolumKaybedildi) && !counterincreased)
+        {
+            levelEndCounter++;
+            counterincreased = true;
+        }
         if (levelEndCounter > showInterAdsIn)
         {
             levelEndCounter = 0;
