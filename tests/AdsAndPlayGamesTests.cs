@@ -160,7 +160,9 @@ public class AdsAndPlayGamesTests : Play
     {
         Host.Reset(Data);
         Player.Start();
+        // Play Games is active, but the player has not signed in.
         Host.Objects.Single(g => g.name == "GPGLoign").SetActive(false);
+        PlayGamesPlatform.Activate();
         Run("frames 1", "press 1 1", "frames 1", "click Achievements");
         WinLevel("Level2");
         Assert.False(Social.localUser.authenticated);

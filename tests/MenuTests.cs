@@ -17,36 +17,29 @@ public class MenuTests : Play
         Assert.True(Social.localUser.authenticated);
     }
 
-    [Fact]
-    public void PlayGoesToLevel1UntilLevel1IsClearedThenToSelectLevel()
+    [Theory]
+    [InlineData("Menu1final3", "YOUR_AD_UNIT_ID")]
+    [InlineData("Menu1final2", "YOUR_BANNER_AD_UNIT_ID")]
+    public void PlayGoesToLevel1UntilLevel1IsClearedThenToSelectLevel(string menu, string banner)
     {
-        Run("frames 1", "click Play");
-        Assert.Equal("Menu1final3", Application.loadedLevelName);
-        Run("frames 1");
+        Host.LoadScene(menu);
+        Run("frames 1", "click Play", "frames 1");
         Assert.Equal("Level1", Application.loadedLevelName);
-        Assert.True(Logged("Banner YOUR_AD_UNIT_ID destroyed"));
+        Assert.True(Logged("Banner " + banner + " destroyed"));
 
         PlayerPrefs.SetInt("Level2", 1);
-        Host.LoadScene("Menu1final3");
+        Host.LoadScene(menu);
         Run("frames 1", "click Play", "frames 1");
         Assert.Equal("SelectLevel", Application.loadedLevelName);
     }
 
     [Fact]
-    public void OlderMenuPlayTurnsRedAndFollowsTheSameRule()
+    public void OlderMenuPlayTurnsRed()
     {
         Host.LoadScene("Menu1final2");
         Run("frames 1", "click Play");
         Assert.Equal(Color.red.r, Find("Play").GetComponent<GUITexture>().color.r);
         Assert.Equal(0f, Find("Play").GetComponent<GUITexture>().color.g);
-        Run("frames 1");
-        Assert.Equal("Level1", Application.loadedLevelName);
-        Assert.True(Logged("Banner YOUR_BANNER_AD_UNIT_ID destroyed"));
-
-        PlayerPrefs.SetInt("Level2", 1);
-        Host.LoadScene("Menu1final2");
-        Run("frames 1", "click Play", "frames 1");
-        Assert.Equal("SelectLevel", Application.loadedLevelName);
     }
 
     [Fact]

@@ -36,7 +36,6 @@ namespace GooglePlayGames
 
         void Keep(string id, double value, string what, Action<bool> callback)
         {
-            if (!signedIn) { callback(false); return; }
             Reported[id] = value;
             Debug.Log("Play Games: " + what + " " + id + " = " + value);
             callback(true);

@@ -33,9 +33,6 @@ namespace UnityEngine
             if (go) go.kept = true;
         }
 
-        public static Object Instantiate(Object original) =>
-            Instantiate(original, ((original as GameObject) ?? ((Component)original).gameObject).transform.position, Quaternion.identity);
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject src = original as GameObject ?? ((Component)original).gameObject;
@@ -175,7 +172,6 @@ namespace UnityEngine
         public string tag { get => owner.tag; set => owner.tag = value; }
         public override string name { get => owner.name; set => owner.name = value; }
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public void SendMessage(string methodName, object value = null) => owner.SendMessage(methodName, value);
 
         internal virtual Component CloneFor(GameObject go)
         {
