@@ -55,6 +55,7 @@ public static class Player
                 return;
             case "tilt": Host.Acceleration = new Vector3(F(a[1]), 0, 0); return;
             case "screen": Screen.width = int.Parse(a[1]); Screen.height = int.Parse(a[2]); return;
+            case "background": Host.ApplicationPause(true); return;
             case "show": Show(); return;
             case "prefs": foreach (var p in PlayerPrefs.All) Console.WriteLine(p); return;
         }

@@ -202,7 +202,7 @@ public class LevelTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, PlayerPrefs.GetInt("showInterstitialAd"));
 
-        Host.ApplicationPause(true);
+        Run("background");
         Run("frames 1");
         Assert.True(Find("PausePanel"));
         Run("click PauseMenu", "frames 1");

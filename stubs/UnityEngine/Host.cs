@@ -114,7 +114,7 @@ namespace UnityEngine
             GUI.Begin(Tap);
             foreach (var mb in Live()) if (mb.started) Send(mb, "OnGUI");
             GuiTexts = GUI.drawn;
-            if (GUI.consumed) Tap = null;
+            Tap = null;
             Keys.Clear(); Touches.Clear(); MouseDown = false;
             EndOfFrame();
         }

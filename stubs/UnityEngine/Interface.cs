@@ -28,7 +28,7 @@ namespace UnityEngine
     public static class GUI
     {
         static Vector2? tap;
-        internal static bool consumed;
+        static bool consumed;
         internal static List<string> drawn = new List<string>();
 
         internal static void Begin(Vector2? pendingTap)
