@@ -26,7 +26,7 @@ app.MapPost("/incoming/upload.php", async (HttpRequest request) =>
 
 app.MapGet("/incoming/buildings/{name}", (string name) =>
 {
-    var path = Path.Combine(buildings, Path.GetFileName(Uri.UnescapeDataString(name)));
+    var path = Path.Combine(buildings, Path.GetFileName(name));
     return File.Exists(path) ? Results.File(path, "application/octet-stream") : Results.NotFound();
 });
 
