@@ -160,13 +160,6 @@ namespace UnityEngine.UI
         public bool interactable = true;
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
 
-        internal override Component CloneFor(GameObject go)
-        {
-            var b = (Button)base.CloneFor(go);
-            b.onClick = onClick.CloneWith(new Dictionary<Object, Object>());
-            return b;
-        }
-
         public class ButtonClickedEvent
         {
             List<Action> listeners = new List<Action>();
