@@ -83,12 +83,37 @@ public static class Player
 
     static void Show()
     {
-        Console.WriteLine("scene " + Application.loadedLevelName);
+        Console.WriteLine("scene " + Application.loadedLevelName + " (time scale " + N(Time.timeScale) + ", volume " + N(AudioListener.volume) + ")");
         foreach (var g in Host.Objects)
         {
             string text = g.GetComponent<Text>()?.text ?? g.GetComponent<GUIText>()?.text;
-            Console.WriteLine("  " + g.name + (g.tag != "Untagged" ? " [" + g.tag + "]" : "") + " " + g.transform.position + (string.IsNullOrEmpty(text) ? "" : " \"" + text.Replace("\n", "\\n") + "\""));
+            Console.WriteLine("  " + g.name + (g.tag != "Untagged" ? " [" + g.tag + "]" : "") + " " + g.transform.position + (string.IsNullOrEmpty(text) ? "" : " \"" + text.Replace("\n", "\\n") + "\"") + Looks(g));
         }
         foreach (var t in Host.GuiTexts.Distinct()) Console.WriteLine("  gui " + t);
+    }
+
+    static string N(float f) => f.ToString(CultureInfo.InvariantCulture);
+
+    // What an object shows beside its place: only what it has and what is not the default.
+    static string Looks(GameObject g)
+    {
+        var s = "";
+        var q = g.transform.rotation;
+        if (q.x != 0 || q.y != 0 || q.z != 0) s += " rot " + q.eulerAngles;
+        var material = g.GetComponent<Renderer>()?.material;
+        if (material) s += " material " + material.name + (material.mainTextureOffset.x != 0 || material.mainTextureOffset.y != 0 ? " offset " + material.mainTextureOffset : "");
+        var sprite = g.GetComponent<Image>()?.sprite;
+        if (sprite) s += " sprite " + sprite.name;
+        var guiTexture = g.GetComponent<GUITexture>();
+        if (guiTexture && guiTexture.texture) s += " texture " + guiTexture.texture.name;
+        if (guiTexture && !guiTexture.color.Equals(Color.white))
+            s += $" colour ({N(guiTexture.color.r)}, {N(guiTexture.color.g)}, {N(guiTexture.color.b)}, {N(guiTexture.color.a)})";
+        var body = g.GetComponent<Rigidbody>();
+        if (body && body.addedForce != Vector3.zero) s += " force " + body.addedForce;
+        var sounds = g.GetComponent<AudioSource>()?.played;
+        if (sounds?.Count > 0) s += " sounds " + string.Join(", ", sounds);
+        var animations = g.GetComponent<Animation>()?.played;
+        if (animations?.Count > 0) s += " animations " + string.Join(", ", animations);
+        return s;
     }
 }

@@ -90,7 +90,8 @@ public static partial class Scenes
         Set(randomizer, "m_skyMaterialArray", new[] { Asset<Material>("Sky1"), Asset<Material>("Sky2"), Asset<Material>("Sky3") });
         Set(randomizer, "m_groundMaterialArray", new[] { Asset<Material>("Ground1"), Asset<Material>("Ground2") });
         Set(randomizer, "m_buildingArray", buildings);
-        Add<parallaxScroll>(Obj("Background")).mat = Asset<Material>("Background");
+        var background = Obj("Background", null, null, typeof(MeshRenderer));
+        background.GetComponent<MeshRenderer>().material = Add<parallaxScroll>(background).mat = Asset<Material>("Background");
 
         var ball = Obj("MenuBall", null, null, typeof(Rigidbody), typeof(MenuBallMovement));
         Add<BallJump>(ball).ballRigidbody = ball.GetComponent<Rigidbody>();

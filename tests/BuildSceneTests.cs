@@ -213,10 +213,12 @@ public class SharingTests : Play
         Assert.Contains(Host.Objects, g => g.name == "Cube" && g.transform.position == new Vector3(-4.405f, 0.5f, -4.295f));
     }
 
-    public new void Dispose()
+    public override void Dispose()
     {
         HttpClient.DefaultProxy = new WebProxy();
         server.Kill();
+        server.WaitForExit();
+        try { Directory.Delete(serverData, true); } catch (IOException) { }
         base.Dispose();
     }
 }

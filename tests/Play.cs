@@ -23,7 +23,7 @@ public abstract class Play : IDisposable
     protected static bool Logged(string text) => Host.Log.Any(l => l.Contains(text));
     protected static bool Drawn(string text) => Host.GuiTexts.Any(l => l.Contains(text));
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Host.Reset();
         try { Directory.Delete(Data, true); } catch (IOException) { }
