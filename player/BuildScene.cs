@@ -65,7 +65,7 @@ public static partial class Scenes
         Obj("quit", null, null, typeof(quit));
         Obj("summonBuilding", null, null, typeof(summonBuilding));
         Obj("uploadBuilding", null, null, typeof(uploadBuilding));
-        Obj("motherfuckinScript", null, null, typeof(motherfuckinScript)).GetComponent<motherfuckinScript>().Kamera = cam.transform;
+        Add<motherfuckinScript>(Obj("motherfuckinScript")).Kamera = cam.transform;
         Obj("newMovementScript", null, null, typeof(newMovementScript));
         Obj("movement2", null, null, typeof(movement2));
     }
@@ -81,8 +81,7 @@ public static partial class Scenes
     static void ListButton(GameObject button, string method, string tag)
     {
         button.tag = tag;
-        var text = new GameObject("Text", typeof(RectTransform), typeof(Text));
-        text.transform.parent = button.transform;
+        var text = Ui("Text", button.transform, typeof(Text));
         var b = button.AddComponent<Button>();
         Host.Wire(b, button.AddComponent<saveBuilding>(), method, text.GetComponent<Text>());
     }

@@ -72,7 +72,7 @@ public static partial class Scenes
         Obj("FullScreenAdCheck", null, null, typeof(FullScreenAdCheck));
         Obj("Crosshair", null, null, typeof(Crosshair));
         Obj("quit", null, null, typeof(quit));
-        Obj("SnowAm", null, null, typeof(SnowAm)).GetComponent<SnowAm>().SnowTexture = Asset<Texture2D>("snow");
+        Add<SnowAm>(Obj("SnowAm")).SnowTexture = Asset<Texture2D>("snow");
         Add<SnowDeactivatorButton>(Clickable("SnowDeactivatorButton"));
         Obj("Snow_WithSplash_Legacy_Prefab", Obj("SnowingObject").transform);
         Obj("ContinueButton", null, null, typeof(ContinueButton));

@@ -15,7 +15,7 @@ public class AdsAndPlayGamesTests : Play
     {
         Host.LoadScene(level);
         Run("frames 1");
-        for (int i = 0; i < shots; i++) Run("send cannon ButtonPress", "frames 3", "send cannon ButtonRelease", "frames 1");
+        for (int i = 0; i < shots; i++) Shoot(3);
         for (int i = 10; i > 10 - elements; i--) Run("hit Land Element" + i);
         Run("frames 320");
     }
@@ -24,7 +24,7 @@ public class AdsAndPlayGamesTests : Play
     {
         Host.LoadScene(level);
         Run("frames 1");
-        for (int i = 0; i < 5; i++) Run("send cannon ButtonPress", "frames 3", "send cannon ButtonRelease", "frames 1");
+        for (int i = 0; i < 5; i++) Shoot(3);
         Run("frames 320");
     }
 
@@ -85,7 +85,8 @@ public class AdsAndPlayGamesTests : Play
         PlayerPrefs.SetInt("showInterstitialAd", 1);
         Host.LoadScene("Level2");
         Find("interAd").SetActive(false);
-        Run("frames 1", "send cannon ButtonPress", "frames 3", "send cannon ButtonRelease", "frames 1");
+        Run("frames 1");
+        Shoot(3);
         for (int i = 5; i <= 8; i++) Run("hit Land Element" + i);
         Run("frames 380");
         Assert.Equal(1, Count("Interstitial ca-app-pub-0000000000000000/0000000000 shows"));

@@ -8,7 +8,6 @@ public class LevelTests : Play
 {
     public LevelTests() : base("Level2") { Run("frames 1"); }
 
-    static void Shoot(int charge = 5) => Run("send cannon ButtonPress", "frames " + charge, "send cannon ButtonRelease", "frames 1");
     static void HitElements(int count) { for (int i = 1; i <= count; i++) Run("hit Land Element" + (4 + i)); }
     static string TextOf(string name) => Find(name).GetComponent<Text>()?.text ?? Find(name).GetComponent<GUIText>().text;
 

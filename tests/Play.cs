@@ -20,6 +20,7 @@ public abstract class Play : IDisposable
 
     protected static void Run(params string[] lines) { foreach (var l in lines) Player.Run(l); }
     protected static GameObject Find(string name) => GameObject.Find(name);
+    protected static void Shoot(int charge = 5) => Run("send cannon ButtonPress", "frames " + charge, "send cannon ButtonRelease", "frames 1");
     protected static bool Logged(string text) => Host.Log.Any(l => l.Contains(text));
     protected static bool Drawn(string text) => Host.GuiTexts.Any(l => l.Contains(text));
 

@@ -141,7 +141,7 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Live() =>
-            objects.Where(g => g && g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m && m.enabled).ToList();
+            Objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m && m.enabled).ToList();
 
         static GameObject Root(GameObject g) => g.transform.parent ? Root(g.transform.parent.gameObject) : g;
 

@@ -88,7 +88,7 @@ namespace UnityEngine
         }
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault(c => c);
+            Host.Objects.SelectMany(g => g.components).OfType<T>().FirstOrDefault(c => c);
     }
 
     public sealed class GameObject : Object
@@ -148,11 +148,11 @@ namespace UnityEngine
         {
             bool root = name.StartsWith("/");
             if (root) name = name.Substring(1);
-            return Host.objects.FirstOrDefault(g => g && g.name == name && g.activeInHierarchy && (!root || g.transform.parent == null));
+            return Host.Objects.FirstOrDefault(g => g.name == name && (!root || g.transform.parent == null));
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Host.objects.Where(g => g && g.tag == tag && g.activeInHierarchy).ToArray();
+            Host.Objects.Where(g => g.tag == tag).ToArray();
 
         public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 
