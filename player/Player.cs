@@ -60,6 +60,7 @@ public static class Player
             case "prefs": foreach (var p in PlayerPrefs.All) Console.WriteLine(p); return;
         }
         if (!go) { Console.WriteLine("no active object " + (a.Length > 1 ? a[1] : "")); return; }
+        Host.StartNew();
         switch (a[0])
         {
             case "click":

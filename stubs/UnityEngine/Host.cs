@@ -106,7 +106,7 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
-            foreach (var mb in Live()) if (!mb.started) { mb.started = true; Send(mb, "Start"); }
+            StartNew();
             if (Time.timeScale > 0) foreach (var mb in Live()) if (mb.started) Send(mb, "FixedUpdate");
             foreach (var mb in Live()) if (mb.started) Send(mb, "Update");
             StepCoroutines();
@@ -117,6 +117,12 @@ namespace UnityEngine
             Tap = null;
             Keys.Clear(); Touches.Clear(); MouseDown = false;
             EndOfFrame();
+        }
+
+        // Unity runs a script's Start before any input of the frame reaches it.
+        public static void StartNew()
+        {
+            foreach (var mb in Live()) if (!mb.started) { mb.started = true; Send(mb, "Start"); }
         }
 
         public static void Quit()
