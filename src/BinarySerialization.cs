@@ -2,6 +2,9 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 
 using System.IO;
+using System.Collections.Generic;
+using System.Formats.Nrbf;
+using System.Linq;
 
 
 public static class binarySerialization
@@ -21,8 +24,12 @@ public static class binarySerialization
 	{
 		using (Stream stream = File.Open(filePath, FileMode.Open))
 		{
-			var binaryFormatter = new BinaryFormatter();
-			return (T)binaryFormatter.Deserialize(stream);
+			// Files come from a server anyone uploads to, so their records are read as data and no
+			// type they name is made: only a string array or a list of strings is taken.
+			SerializationRecord record = NrbfDecoder.Decode(stream);
+			if (record is ClassRecord list && list.TypeNameMatches(typeof(List<string>)))
+				return (T)(object)((SZArrayRecord<string>)list.GetArrayRecord("_items")).GetArray().Take(list.GetInt32("_size")).ToList();
+			return (T)(object)((SZArrayRecord<string>)record).GetArray();
 		}
 	}
 	

@@ -114,6 +114,7 @@ public class BuildMaterials : MonoBehaviour {
 			GameObject[] cubes = GameObject.FindGameObjectsWithTag("Selected");
 			for(int i = 0; i < cubes.Length; i++){
 				Destroy(cubes[i]);
+				maxPart--;
 			}
 		}
 

@@ -8,8 +8,8 @@ public class movement2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Needs at least one touch each frame, since GetTouch(0) throws otherwise; rotation scales
-        // with the touch's screen position.
-        transform.Rotate(Input.GetTouch(0).position.x * Time.deltaTime * 1, Input.GetTouch(0).position.y * Time.deltaTime * 1,0);
+        // Turns only while a finger is down; rotation scales with the touch's screen position.
+        if (Input.touchCount > 0)
+            transform.Rotate(Input.GetTouch(0).position.x * Time.deltaTime * 1, Input.GetTouch(0).position.y * Time.deltaTime * 1,0);
 	}
 }

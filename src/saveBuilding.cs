@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,7 +81,7 @@ public class saveBuilding : MonoBehaviour
             string stringToSave = name + "|" + "element" + i + "|" + elementPos.x + "|" + elementPos.y + "|" + elementPos.z +"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.x+"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.y+"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.z+"|" + buildingElements[i].GetComponent<MeshRenderer>().material.name;
             PlayerPrefs.SetString(name + "element" + i, stringToSave);
             
-            elementInfoArray[i] = name + "|" + "element" + i + "|" + elementPos.x + "|" + elementPos.y + "|" + elementPos.z +"|" +buildingElements[i].GetComponent<MeshRenderer>().bounds.size.x+"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.y+"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.z+"|"+ buildingElements[i].GetComponent<MeshRenderer>().material.name+"|"+Social.localUser.userName;
+            elementInfoArray[i] = name + "|" + "element" + i + "|" + elementPos.x.ToString(CultureInfo.InvariantCulture) + "|" + elementPos.y.ToString(CultureInfo.InvariantCulture) + "|" + elementPos.z.ToString(CultureInfo.InvariantCulture) +"|" +buildingElements[i].GetComponent<MeshRenderer>().bounds.size.x.ToString(CultureInfo.InvariantCulture)+"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.y.ToString(CultureInfo.InvariantCulture)+"|"+ buildingElements[i].GetComponent<MeshRenderer>().bounds.size.z.ToString(CultureInfo.InvariantCulture)+"|"+ buildingElements[i].GetComponent<MeshRenderer>().material.name+"|"+Social.localUser.userName;
 
         }
         int buildingElementsLenght = buildingElements.Length;
@@ -131,30 +132,32 @@ public class saveBuilding : MonoBehaviour
     IEnumerator loadOnlineButtonInnerVoid(string correctedBuildingName)
     {
         UIHandler.loadingAnimPanel.SetActive(true);
+        Coroutine download = null;
         try
         {
-        downloadFile(downloadURL, correctedBuildingName);
+        download = downloadFile(downloadURL, correctedBuildingName);
         }
         catch (Exception ex)
         {
             print(ex.Message);
         }
-        yield return new WaitForSeconds(1f);
+        yield return download;
         UIHandler.loadingAnimPanel.SetActive(false);
         try
         {
-            elementInfoArray = binarySerialization.ReadFromBinaryFile<string[]>(Application.persistentDataPath + "/" + correctedBuildingName + ".bin");
+            elementInfoArray = binarySerialization.ReadFromBinaryFile<string[]>(Application.persistentDataPath + "/" + Path.GetFileName(correctedBuildingName) + ".bin");
         }
         catch (Exception ex)
         {
             print(ex.Message);
+            yield break;
         }
         for (int i = 0; i < elementInfoArray.Length; i++)
         {
             string[] files = elementInfoArray[i].Split(new Char[] { '|' });
 
-            Vector3 pos = new Vector3((float)Double.Parse(files[2]), (float)Double.Parse(files[3]), (float)Double.Parse(files[4]));
-            Vector3 size = new Vector3((float)Double.Parse(files[5]), (float)Double.Parse(files[6]), (float)Double.Parse(files[7]));
+            Vector3 pos = new Vector3((float)Double.Parse(files[2], CultureInfo.InvariantCulture), (float)Double.Parse(files[3], CultureInfo.InvariantCulture), (float)Double.Parse(files[4], CultureInfo.InvariantCulture));
+            Vector3 size = new Vector3((float)Double.Parse(files[5], CultureInfo.InvariantCulture), (float)Double.Parse(files[6], CultureInfo.InvariantCulture), (float)Double.Parse(files[7], CultureInfo.InvariantCulture));
             GameObject buildingElement = GameObject.CreatePrimitive(PrimitiveType.Cube);
             buildingElement.transform.position = pos;
             buildingElement.transform.localScale = size;
@@ -208,6 +211,11 @@ public class saveBuilding : MonoBehaviour
 
         WWW localFile = new WWW("file:///" + Application.persistentDataPath + "/" + buildingName + ".bin");
         yield return localFile;
+        if (localFile.error != null)
+        {
+            Debug.Log("Error during upload: " + localFile.error);
+            yield break;
+        }
         WWWForm postForm = new WWWForm();
         postForm.AddBinaryData("theFile", localFile.bytes, "building|" + buildingName + ".bin", "application/macbinary");
         WWW upload = new WWW(uploadURL, postForm);
@@ -228,10 +236,15 @@ public class saveBuilding : MonoBehaviour
     {
         WWW localFile = new WWW(downloadURL + buildingName +".bin");
         yield return localFile;
+        if (localFile.error != null)
+        {
+            print("Error during download: " + localFile.error);
+            yield break;
+        }
         byte[] fileBytes = localFile.bytes;
         try
         {
-            System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + buildingName + ".bin" , fileBytes);
+            System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + Path.GetFileName(buildingName) + ".bin" , fileBytes);
             
         } catch (Exception ex)
         {
@@ -243,7 +256,8 @@ public class saveBuilding : MonoBehaviour
     {
         WWW localFile = new WWW(downloadURL);
         yield return localFile;
-        downloadedListSize = localFile.size;
+        // A failed download counts as none, so the stale list is not uploaded over the shared one.
+        downloadedListSize = localFile.error == null ? localFile.size : 0;
         byte[] fileBytes = localFile.bytes;
         try
         {
@@ -282,7 +296,9 @@ public class saveBuilding : MonoBehaviour
     }
     IEnumerator UploadBuildingNameListCo(string uploadURL)
     {
-        yield return new WaitForSeconds(5f);
+        // Waits until the list has been downloaded and the new name written to it.
+        yield return new WaitUntil(() => dlEnded);
+        yield return new WaitUntil(() => !dlEnded);
         WWW localFile = new WWW("file:///" + Application.persistentDataPath + "/" + "buildingNameList.bin");
         yield return localFile;
         uploadingListSize = localFile.size;
@@ -383,9 +399,9 @@ public class saveBuilding : MonoBehaviour
             print(ex.Message);
         }
     }
-    private void downloadFile(string downloadURL, string buildingName)
+    private Coroutine downloadFile(string downloadURL, string buildingName)
     {
-        StartCoroutine(downloadFileCo(downloadURL, buildingName));
+        return StartCoroutine(downloadFileCo(downloadURL, buildingName));
     }
     private void UploadFile(string uploadURL, string buildingName)
     {

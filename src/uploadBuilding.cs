@@ -17,6 +17,10 @@ public class uploadBuilding : MonoBehaviour {
 		
 		WWW localFile = new WWW ("file:///" + Application.persistentDataPath +"/" + buildingName + ".bin");
 		yield return localFile;
+		if (localFile.error != null) {
+			Debug.Log ("Error during upload: " + localFile.error);
+			yield break;
+		}
 		
 		WWWForm postForm = new WWWForm ();
 		postForm.AddBinaryData ("theFile", localFile.bytes, "building|" + buildingName + ".bin", "application/macbinary");

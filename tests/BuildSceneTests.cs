@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -141,6 +143,7 @@ public class BuildSceneTests : Play
     public void TheSceneryAndTouchScriptsMove()
     {
         Assert.Equal(550, Host.Objects.Count(g => g.name == "Cube" && g.GetComponent<Rigidbody>()));
+        Assert.False(Logged("Index out of bounds"));
         Run("click OnlineList", "frames 1");
         var camera = Camera.main.transform.position.x;
         Run("touch 300 100", "frames 1");
@@ -193,10 +196,18 @@ public class SharingTests : Play
     {
         Host.LoadScene("Build Scene");
         Run("frames 2");
-        Assert.True(File.Exists(Served("building|hebe.bin")));
+        // There is no local hebe.bin to upload.
+        Assert.False(File.Exists(Served("building|hebe.bin")));
+        Assert.True(Logged("Error during upload"));
+        // Saved on a device whose decimal separator is a comma.
+        var culture = CultureInfo.CurrentCulture;
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;
         Run("click Cube", "over cell(Clone)#1", "frames 1", "click Place", "click Save", "type BuildingSaveName \"my house\"", "click SaveButton", "frames 400");
+        CultureInfo.CurrentCulture = culture;
         Assert.True(File.Exists(Served("building|my house.bin")));
-        Assert.Equal(new[] { "my house" }, binarySerialization.ReadFromBinaryFile<System.Collections.Generic.List<string>>(Served("buildingNameList.bin")));
+        Assert.Equal(new[] { "my house" }, binarySerialization.ReadFromBinaryFile<List<string>>(Served("buildingNameList.bin")));
 
         Host.Reset(Path.Combine(Data, "second device"));
         Player.Start();
@@ -211,6 +222,13 @@ public class SharingTests : Play
         Run("click buildingListNameButton(Clone)", "frames 80");
         Assert.False(Find("buildingListNameButton(Clone)") || Find("Building List"));
         Assert.Contains(Host.Objects, g => g.name == "Cube" && g.transform.position == new Vector3(-4.405f, 0.5f, -4.295f));
+
+        // A listed building the server no longer holds loads nothing: its error is not saved and nothing fails.
+        binarySerialization.WriteToBinaryFile(Served("buildingNameList.bin"), new List<string> { "my house", "gone" });
+        Run("click OnlineList", "frames 400", "click buildingListNameButton(Clone)#2", "frames 80");
+        Assert.Single(Host.Objects, g => g.name == "Cube" && g.transform.position == new Vector3(-4.405f, 0.5f, -4.295f));
+        Assert.False(File.Exists(Path.Combine(Data, "second device", "gone.bin")));
+        Assert.False(Logged("NullReferenceException"));
     }
 
     public override void Dispose()

@@ -278,7 +278,7 @@ namespace UnityEngine
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) { coroutines.Remove(c); continue; }
                 if (c.frame >= frameCount) continue;
                 bool ready;
-                try { ready = c.wait is WaitForSeconds ? Time.time >= c.until : c.wait is WaitUntil u ? u.predicate() : true; }
+                try { ready = c.wait is WaitForSeconds ? Time.time >= c.until : c.wait is WaitUntil u ? u.predicate() : c.wait is Coroutine d ? !coroutines.Contains(d) : true; }
                 catch (Exception ex) { Error(ex); coroutines.Remove(c); continue; }
                 if (ready && !Advance(c)) coroutines.Remove(c);
             }
