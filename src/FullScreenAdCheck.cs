@@ -44,6 +44,10 @@ public class FullScreenAdCheck : MonoBehaviour {
 		PauseButton.PauseActive = true;
 	}
 	
+	void OnDestroy() {
+		interstitial.Destroy();
+	}
+
 	void OnApplicationQuit() {
 		PlayerPrefs.SetInt("showInterstitialAd", 1);
 	}

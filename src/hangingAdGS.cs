@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Opens this game's store page while the pointer ray hits this object's collider.
+/// Opens this game's store page when a tap's ray hits this object's collider.
 /// </summary>
 public class hangingAdGS : MonoBehaviour {
 
@@ -16,7 +16,7 @@ public class hangingAdGS : MonoBehaviour {
 	void Update () {
 		// Camera.main requires a camera tagged MainCamera in the scene.
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		if (Physics.Raycast(ray, out hit) && hit.collider.gameObject == gameObject) {
+		if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit) && hit.collider.gameObject == gameObject) {
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.jalrolix.gravityspace");
 		}
 	}

@@ -49,11 +49,11 @@ public class interAd : MonoBehaviour
     }
 
     /// <summary>
-    /// Replaces the current ad with a fresh one; the handlers stay attached to the previous
-    /// instance.
+    /// Replaces the current ad with a fresh one, destroying the previous instance.
     /// </summary>
     public void LoadAdManually()
     {
+        m_interstitialAdController.Ad.Destroy();
         m_interstitialAdController = new InterstitialAdController(MonoManager<AdManager>.Instance.PrepareInterstitialAd());
         MonoManager<AdManager>.Instance.LoadInterstitialAd(m_interstitialAdController.Ad, MonoManager<AdManager>.Instance.PrepareAdRequest());
 

@@ -116,15 +116,17 @@ public class AdsAndPlayGamesTests : Play
     [Fact]
     public void TheStaticHelpersLoadAndShow()
     {
-        AdMob.loadBanner(null);
-        AdMob.loadinter(null);
-        var ad = new InterstitialAd("helper");
+        BannerView banner = null;
+        InterstitialAd ad = null;
+        AdMob.loadBanner(ref banner);
+        AdMob.loadinter(ref ad);
         AdMob.showinter(ad);
-        ad.LoadAd(new AdRequest.Builder().Build());
         Run("frames 1");
         Assert.True(Logged("Banner YOUR_BANNER_AD_UNIT_ID shows at Top"));
         AdMob.showinter(ad);
-        Assert.Equal(1, Count("Interstitial helper shows"));
+        Assert.Equal(1, Count("Interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shows"));
+        banner.Destroy();
+        Assert.True(Logged("Banner YOUR_BANNER_AD_UNIT_ID destroyed"));
     }
 
     [Fact]

@@ -75,8 +75,8 @@ public class MenuTests : Play
         foreach (var id in new[] { "gravityspace", "BDFun", "ClickMaster", "StackUp" })
             Assert.True(Logged("OpenURL https://play.google.com/store/apps/details?id=com.jalrolix." + id), id);
         Host.Log.Clear();
-        Run("over hangingAdGS", "frames 1");
-        Assert.True(Logged("id=com.jalrolix.gravityspace"));
+        Run("over hangingAdGS", "frames 1", "press 1 1", "frames 5");
+        Assert.Equal(1, Host.Log.Count(l => l.Contains("id=com.jalrolix.gravityspace")));
         Assert.False(Logged("ClickMaster"));
     }
 
