@@ -227,14 +227,14 @@ public class ContinueButton : MonoBehaviour {
 			}
 		}
 
-		// Resuming sets the time scale back to 1 and disarms the interstitial ad, so it is not
+		// Resuming sets the level's time scale back and disarms the interstitial ad, so it is not
 		// shown after a pause.
 		if(PauseButton.PauseActive){
 			if(Screen.height <= 601){
 				if (GUI.Button(new Rect(Screen.width / 2 - width / 2, 340, width, height), continueButton, string.Empty)) {
 					continueButtonPressed = true;
 					PauseButton.PauseActive = false;
-					Time.timeScale = 1f;
+					Time.timeScale = PauseButton.resumeTimeScale;
 					PlayerPrefs.SetInt("showInterstitialAd", 0);
 				}
 			}
@@ -242,7 +242,7 @@ public class ContinueButton : MonoBehaviour {
 				if (GUI.Button(new Rect(Screen.width / 2 - width / 2, 550, width, height), continueButton, string.Empty)) {
 					continueButtonPressed = true;
 					PauseButton.PauseActive = false;
-					Time.timeScale = 1f;
+					Time.timeScale = PauseButton.resumeTimeScale;
 					PlayerPrefs.SetInt("showInterstitialAd", 0);
 				}				
 			}

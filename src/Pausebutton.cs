@@ -7,9 +7,15 @@ public class PauseButton : MonoBehaviour
     /// </summary>
     public static bool PauseActive = false;
 
+    /// <summary>
+    /// The level's own time scale, kept when pausing so that resuming goes back to it.
+    /// </summary>
+    public static float resumeTimeScale = 1;
+
     void Awake()
     {
         PauseActive = false;
+        resumeTimeScale = 1;
     }
 
     void Start()
@@ -27,11 +33,12 @@ public class PauseButton : MonoBehaviour
             if (!PauseActive)
             {
                 PauseActive = true;
+                resumeTimeScale = Time.timeScale;
                 Time.timeScale = 0;
             }
             else if (PauseActive)
             {
-                Time.timeScale = 1;
+                Time.timeScale = resumeTimeScale;
                 PauseActive = false;
             }
         }

@@ -194,10 +194,7 @@ public class bomb : MonoBehaviour {
 				}
 				GetComponent<AudioSource> ().PlayOneShot (audioCanonShot);
 				ReaminingBombCounter.remainingBalls--;
-			} 
-
-			
-			if (ReaminingBombCounter.remainingBalls == 0) {
+			} else if (ReaminingBombCounter.remainingBalls == 0) {
 					GetComponent<AudioSource> ().PlayOneShot (audioCanonEmpty);
 			}
 		

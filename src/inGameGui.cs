@@ -127,7 +127,7 @@ public class inGameGui : MonoBehaviour
 		adDestroy();
 		PauseButton.PauseActive = false;
 		pausePanel.SetActive(false);
-		Time.timeScale = 1f;
+		Time.timeScale = PauseButton.resumeTimeScale;
 		PlayerPrefs.SetInt("showInterstitialAd", 0);
 	}
 	

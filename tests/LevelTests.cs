@@ -60,7 +60,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void NothingIsShotWhilePausedOrOnceOverAndTheLastBallSoundsEmpty()
+    public void NothingIsShotWhilePausedOrOnceOverAndAnEmptyCannonSoundsEmpty()
     {
         Run("click PauseButton");
         Shoot();
@@ -68,9 +68,10 @@ public class LevelTests : Play
         Run("click PauseButton");
         for (int i = 0; i < 5; i++) Shoot();
         Assert.Equal(5, Host.Objects.Count(g => g.name == "ball(Clone)"));
-        Assert.Equal("canonEmpty", Find("cannon").GetComponent<AudioSource>().played.Last());
+        Assert.Equal("canonShot", Find("cannon").GetComponent<AudioSource>().played.Last());
         Shoot();
         Assert.Equal(5, Host.Objects.Count(g => g.name == "ball(Clone)"));
+        Assert.Equal("canonEmpty", Find("cannon").GetComponent<AudioSource>().played.Last());
     }
 
     [Fact]
@@ -206,6 +207,13 @@ public class LevelTests : Play
         Assert.True(Find("PausePanel"));
         Run("click PauseMenu", "frames 1");
         Assert.Equal("Menu1final3", Application.loadedLevelName);
+
+        // Level1 runs at 1.5, and resuming goes back to it.
+        Host.LoadScene("Level1");
+        Run("frames 1", "click PauseButton", "click PauseButton");
+        Assert.Equal(1.5f, Time.timeScale);
+        Run("click PauseButton", "frames 1", "click Continue");
+        Assert.Equal(1.5f, Time.timeScale);
     }
 
     [Fact]
